@@ -1,0 +1,51 @@
+using GObject.Internal;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using WebKit.Internal;
+
+namespace WebKit.Internal
+{
+	public abstract class FileChooserRequestClassArrayHandle : SafeHandle
+	{
+		public override sealed bool IsInvalid
+		{
+			get
+			{
+				return handle == IntPtr.Zero;
+			}
+		}
+		
+		protected FileChooserRequestClassArrayHandle(bool ownsHandle) : base(IntPtr.Zero, ownsHandle)
+		{
+		}
+	}
+	
+	[StructLayout(LayoutKind.Sequential)]
+	public class FileChooserRequestClassArrayOwnedHandle : FileChooserRequestClassArrayHandle
+	{
+		private FileChooserRequestClassArrayOwnedHandle(nint ptr) : base(true)
+		{
+			SetHandle(ptr);
+		}
+		
+		public static FileChooserRequestClassArrayOwnedHandle Create(FileChooserRequestClass[] data)
+		{
+			var managedSize = Marshal.SizeOf<FileChooserRequestClassData>();
+			var ptr = Marshal.AllocHGlobal(managedSize * data.Length);
+			var currentPtr = ptr;
+			foreach(var item in data)
+			{
+				Marshal.StructureToPtr(Marshal.PtrToStructure<FileChooserRequestClassData>(item.Handle.DangerousGetHandle()), currentPtr, false);
+				currentPtr += managedSize;
+			}
+			return new FileChooserRequestClassArrayOwnedHandle(ptr);
+		}
+		
+		protected override bool ReleaseHandle()
+		{
+			Marshal.FreeHGlobal(handle);
+			return true;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Versioning;
+
+using GLib;
+
+namespace JavaScriptCore.Internal {
+  [UnsupportedOSPlatform ("OSX")]
+  [UnsupportedOSPlatform ("Windows")]
+  public struct ClassClassData {
+    public GObject.Internal.ObjectClassData ParentClass;
+  }
+}

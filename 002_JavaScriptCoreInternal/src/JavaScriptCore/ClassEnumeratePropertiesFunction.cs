@@ -1,0 +1,5 @@
+using System;
+
+namespace JavaScriptCore {
+  public delegate string [] ClassEnumeratePropertiesFunction (Class jscClass, Context context, IntPtr instance);
+}

@@ -1,0 +1,10 @@
+using System.Runtime.Versioning;
+
+using JavaScriptCore.Internal;
+
+namespace JavaScriptCore.Internal {
+  [UnsupportedOSPlatform ("OSX")]
+  [UnsupportedOSPlatform ("Windows")]
+  public class VirtualMachineClass {
+  }
+}
