@@ -8,3 +8,15 @@ namespace JavaScriptCore.Internal {
   public class VirtualMachineClass {
   }
 }
+
+namespace JavaScriptCore {
+  [UnsupportedOSPlatform ("OSX")]
+  [UnsupportedOSPlatform ("Windows")]
+  public class VirtualMachineClass {
+    public VirtualMachineClassOwnedHandle Handle { get; }
+
+    public VirtualMachineClass (VirtualMachineClassOwnedHandle handle) {
+      Handle = handle;
+    }
+  }
+}

@@ -8,3 +8,15 @@ namespace JavaScriptCore.Internal {
   public class WeakValueClass {
   }
 }
+
+namespace JavaScriptCore {
+  [UnsupportedOSPlatform ("OSX")]
+  [UnsupportedOSPlatform ("Windows")]
+  public class WeakValueClass {
+    public WeakValueClassOwnedHandle Handle { get; }
+
+    public WeakValueClass (WeakValueClassOwnedHandle handle) {
+      Handle = handle;
+    }
+  }
+}

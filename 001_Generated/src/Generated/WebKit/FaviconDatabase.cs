@@ -7,7 +7,6 @@ using WebKit.Internal;
 
 namespace WebKit.Internal
 {
-	[StructLayout(LayoutKind.Sequential)]
 	public class FaviconDatabaseClassArrayOwnedHandle : FaviconDatabaseClassArrayHandle
 	{
 		private FaviconDatabaseClassArrayOwnedHandle(nint ptr) : base(true)

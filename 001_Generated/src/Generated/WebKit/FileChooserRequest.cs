@@ -21,7 +21,6 @@ namespace WebKit.Internal
 		}
 	}
 	
-	[StructLayout(LayoutKind.Sequential)]
 	public class FileChooserRequestClassArrayOwnedHandle : FileChooserRequestClassArrayHandle
 	{
 		private FileChooserRequestClassArrayOwnedHandle(nint ptr) : base(true)

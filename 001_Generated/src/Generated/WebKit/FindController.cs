@@ -26,7 +26,6 @@ namespace WebKit.Internal
 		}
 	}
 	
-	[StructLayout(LayoutKind.Sequential)]
 	public class FindControllerClassArrayOwnedHandle : FindControllerClassArrayHandle
 	{
 		private FindControllerClassArrayOwnedHandle(nint ptr) : base(true)

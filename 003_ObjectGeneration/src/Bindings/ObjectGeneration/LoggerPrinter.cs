@@ -40,3 +40,26 @@ namespace Soup.Internal
         }
     }
 }
+
+namespace Soup
+{
+    public delegate void LoggerPrinter (Soup.Logger logger, Soup.LoggerLogLevel level, sbyte direction, string data);
+}
+
+namespace Soup.Internal
+{
+    /// <summary>
+    /// SoupLoggerPrinter, as libsoup calls it. A callback from native code can't take a SafeHandle, so data is a <see cref="LoggerPrinterData"/>.
+    /// </summary>
+    public delegate void LoggerPrinter (IntPtr logger, Soup.LoggerLogLevel level, sbyte direction, LoggerPrinterData data, IntPtr userData);
+
+    /// <summary>
+    /// The const char* data of a SoupLoggerPrinter, owned by libsoup.
+    /// </summary>
+    public readonly struct LoggerPrinterData
+    {
+        public readonly IntPtr Handle;
+
+        public string ConvertToString () => Marshal.PtrToStringUTF8 (Handle);
+    }
+}

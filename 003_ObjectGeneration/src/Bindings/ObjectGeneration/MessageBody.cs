@@ -39,3 +39,15 @@ namespace Soup.Internal {
         public static extern void WroteChunk(MessageBodyHandle body, GLib.Internal.BytesHandle chunk);
     }
 }
+
+namespace Soup {
+    [System.Runtime.Versioning.UnsupportedOSPlatform("OSX")]
+    [System.Runtime.Versioning.UnsupportedOSPlatform("Windows")]
+    public class MessageBody {
+        public Soup.Internal.MessageBodyOwnedHandle Handle { get; }
+
+        public MessageBody (Soup.Internal.MessageBodyOwnedHandle handle) {
+            Handle = handle;
+        }
+    }
+}

@@ -39,7 +39,11 @@ namespace Soup.Internal
 		public byte[] GetData ()
 		{
 		    if (IsClosed || IsInvalid) throw new InvalidOperationException("Handle is closed or invalid");
-			return Marshal.PtrToStructure<MessageBodyData>(handle).Data;
+			var data = Marshal.PtrToStructure<MessageBodyData>(handle);
+			var bytes = new byte[data.Length];
+			if (bytes.Length > 0)
+				Marshal.Copy(data.Data, bytes, 0, bytes.Length);
+			return bytes;
 		}
 
 		/// <param name="value">A <see cref="System.Byte"/></param>
@@ -47,7 +51,9 @@ namespace Soup.Internal
 		{
 		    if (IsClosed || IsInvalid) throw new InvalidOperationException("Handle is closed or invalid");
 		    var data = Marshal.PtrToStructure<MessageBodyData>(handle);
-			data.Data = value;
+			var pinned = GCHandle.Alloc(value, GCHandleType.Pinned);
+			data.Data = GLib.Functions.Memdup2(pinned.AddrOfPinnedObject(), (nuint)value.Length);
+			pinned.Free();
 			Marshal.StructureToPtr(data, handle, false);
 		}
 
@@ -154,7 +160,7 @@ namespace Soup.Internal
 
 		protected override bool ReleaseHandle()
 		{
-		    GObject.Internal.Functions.BoxedFree((GObject.Type)MessageBody.GetGType(), handle);
+		    GLib.Functions.Free(handle);
 			return true;
 		}
 	}
@@ -224,7 +230,7 @@ namespace Soup.Internal
 			var ptr = Marshal.AllocHGlobal (elemSize * (data.Length));
 			var elem = ptr;
 			for (int i = 0; i < data.Length; i++, elem = new IntPtr (elem.ToInt64 () + elemSize)) {
-				Marshal.StructureToPtr (data[i], elem, false);
+				Marshal.StructureToPtr (Marshal.PtrToStructure<MessageBodyData>(data[i].Handle.DangerousGetHandle()), elem, false);
 			}
 			return new MessageBodyArrayOwnedHandle(ptr);
 		}

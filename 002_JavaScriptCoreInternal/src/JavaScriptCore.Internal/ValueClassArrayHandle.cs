@@ -1,0 +1,18 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+using GLib;
+
+namespace JavaScriptCore.Internal {
+  public abstract class ValueClassArrayHandle : SafeHandle {
+    public sealed override bool IsInvalid
+    {
+      get { return handle == IntPtr.Zero; }
+    }
+
+    protected ValueClassArrayHandle (bool ownsHandle) : base (IntPtr.Zero, ownsHandle) { }
+
+  }
+}

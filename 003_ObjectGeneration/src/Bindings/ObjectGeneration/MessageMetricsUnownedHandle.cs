@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Soup.Internal {
+    [System.Runtime.Versioning.UnsupportedOSPlatform("OSX")]
+    [System.Runtime.Versioning.UnsupportedOSPlatform("Windows")]
+    public class MessageMetricsUnownedHandle : SafeHandle {
+        public sealed override bool IsInvalid => handle == IntPtr.Zero;
+
+        internal MessageMetricsUnownedHandle () : base (IntPtr.Zero, false) { }
+
+        protected override bool ReleaseHandle () => throw new Exception ("UnownedHandle must not be freed");
+    }
+}
