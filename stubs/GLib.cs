@@ -16,9 +16,7 @@ namespace GLib {
 
 	[AttributeUsage (AttributeTargets.All)]
 	public class VersionAttribute : Attribute {
-		public VersionAttribute (string version) => Version = version;
-
-		public string Version { get; }
+		public VersionAttribute (string version) { }
 	}
 
 	public static class AbiStructExtension {
