@@ -11,6 +11,11 @@ public class SoupTests {
 	[DllImport ("libglib-2.0.so.0")] static extern uint g_log_set_handler (string domain, int levels, LogFunc func, IntPtr data);
 	[DllImport ("libglib-2.0.so.0")] static extern void g_log_remove_handler (string domain, uint id);
 	delegate void LogFunc (IntPtr domain, int level, IntPtr message, IntPtr data);
+	[DllImport ("libsoup-3.0.so.0")] static extern IntPtr soup_multipart_new (string mimeType);
+	[DllImport ("libsoup-3.0.so.0")] static extern IntPtr soup_message_headers_new (int type);
+	[DllImport ("libsoup-3.0.so.0")] static extern void soup_multipart_append_part (IntPtr multipart, IntPtr headers, IntPtr body);
+	[DllImport ("libglib-2.0.so.0")] static extern IntPtr g_bytes_new_with_free_func (IntPtr data, nuint size, DestroyNotify freeFunc, IntPtr userData);
+	[DllImport ("libglib-2.0.so.0")] static extern void g_bytes_unref (IntPtr bytes);
 
 	static NonNullableUtf8StringOwnedHandle Utf8 (string s) => NonNullableUtf8StringOwnedHandle.Create (s);
 
@@ -44,6 +49,24 @@ public class SoupTests {
 	}
 
 	[Fact]
+	public void Message_FromMultipart_HandleFreesTheMultipart ()
+	{
+		var freed = false;
+		DestroyNotify onFree = data => freed = true;
+		var part = g_bytes_new_with_free_func (IntPtr.Zero, 0, onFree, IntPtr.Zero);
+		var multipart = new MultipartHandle (soup_multipart_new ("multipart/form-data"));
+		soup_multipart_append_part (multipart.DangerousGetHandle (), soup_message_headers_new (2), part);
+		g_bytes_unref (part);
+
+		var msg = Soup.Internal.Message.NewFromMultipart (Utf8 ("http://example.org/upload"), multipart);
+		Assert.Equal ("POST", Soup.Internal.Message.GetMethod (msg).ConvertToString ());
+		Assert.False (freed);
+		multipart.Dispose ();
+		GC.KeepAlive (onFree);
+		Assert.True (freed);
+	}
+
+	[Fact]
 	public void MessageBody_AppendedChunks_FlattenAndReadThroughTheHandle ()
 	{
 		using var body = Soup.Internal.MessageBody.New ();
@@ -51,11 +74,14 @@ public class SoupTests {
 			var bytes = Encoding.UTF8.GetBytes (chunk);
 			Soup.Internal.MessageBody.Append (body, MemoryUse.Copy, ref bytes [0], (nuint) bytes.Length);
 		}
+		var bang = new byte[] { (byte) '!' };
+		Soup.Internal.MessageBody.Append (body, ref bang [0], 1);
+		bang [0] = (byte) '?';
 		Soup.Internal.MessageBody.Complete (body);
 		using var flat = Soup.Internal.MessageBody.Flatten (body);
-		Assert.Equal ("Hello, world", Encoding.UTF8.GetString (flat.ToArray ()));
-		Assert.Equal (12, body.GetLength ());
-		Assert.Equal ("Hello, world", Encoding.UTF8.GetString (body.GetData ()));
+		Assert.Equal ("Hello, world!", Encoding.UTF8.GetString (flat.ToArray ()));
+		Assert.Equal (13, body.GetLength ());
+		Assert.Equal ("Hello, world!", Encoding.UTF8.GetString (body.GetData ()));
 	}
 
 	[Fact]

@@ -15,8 +15,7 @@ namespace Soup.Internal {
         public static extern void Append(MessageBodyHandle body, Soup.MemoryUse use, ref byte data, nuint length);
         [DllImport ("Soup", EntryPoint = "soup_message_body_append_bytes")]
         public static extern void AppendBytes(MessageBodyHandle body, GLib.Internal.BytesHandle buffer);
-        [DllImport ("Soup", EntryPoint = "soup_message_body_append_take")]
-        public static extern void Append(MessageBodyHandle body, ref byte data, nuint length);
+        public static void Append(MessageBodyHandle body, ref byte data, nuint length) => Append(body, Soup.MemoryUse.Copy, ref data, length);
         [DllImport ("Soup", EntryPoint = "soup_message_body_complete")]
         public static extern void Complete(MessageBodyHandle body);
         [DllImport ("Soup", EntryPoint = "soup_message_body_flatten")]

@@ -10,10 +10,13 @@ namespace Soup.Internal {
     public class MultipartHandle : SafeHandle {
         public sealed override bool IsInvalid => handle == IntPtr.Zero;
 
-        public MultipartHandle (IntPtr ptr) : base (IntPtr.Zero, false) {
+        public MultipartHandle (IntPtr ptr) : base (IntPtr.Zero, true) {
             SetHandle (ptr);
         }
 
-        protected override bool ReleaseHandle () => throw new Exception ("UnownedHandle must not be freed");
+        [DllImport ("Soup", EntryPoint = "soup_multipart_free")]
+        static extern void Free (IntPtr multipart);
+
+        protected override bool ReleaseHandle () { Free (handle); return true; }
     }
 }
