@@ -35,6 +35,6 @@ namespace WebKit {
 	}
 }
 
-// For the `using Gio.Internal;` of FindController.cs: an empty namespace of another assembly is not seen.
+// For the `using Gio.Internal;` of FindControllerClassArrayHandle.cs: an empty namespace of another assembly is not seen.
 namespace Gio.Internal {
 }
