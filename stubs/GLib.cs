@@ -18,7 +18,4 @@ namespace GLib {
 	public class VersionAttribute : Attribute {
 		public VersionAttribute (string version) { }
 	}
-
-	public static class AbiStructExtension {
-	}
 }

@@ -48,7 +48,4 @@ namespace GObject.Internal {
 			=> (T) Activator.CreateInstance (typeof (T), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
 				null, new object[] { handle, ownedRef }, null);
 	}
-
-	public static class ObjectExtension {
-	}
 }

@@ -2,7 +2,6 @@ namespace WebKit.Internal
 {
     using System;
     using System.Runtime.InteropServices;
-    using static GObject.Internal.ObjectExtension;
 
     public abstract class ContextMenuClassArrayHandle : SafeHandle
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using static GLib.AbiStructExtension;
 namespace WebKit.Internal {
 	
 	public abstract class UserContentFilterStoreClassArrayHandle : SafeHandle {
