@@ -23,8 +23,7 @@ namespace JavaScriptCore.Internal {
 
     public void CopyTo (IntPtr ptr)
     {
-      var structure = Marshal.PtrToStructure<ValueClassData> (handle);
-      Marshal.StructureToPtr (structure, ptr, false);
+      Marshal.StructureToPtr (Marshal.PtrToStructure<ValueClassData> (handle), ptr, false);
     }
 
     public ValueClassUnownedHandle UnownedCopy ()

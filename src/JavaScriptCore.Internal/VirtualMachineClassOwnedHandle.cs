@@ -23,8 +23,7 @@ namespace JavaScriptCore.Internal {
 
     public void CopyTo (IntPtr ptr)
     {
-      var structure = Marshal.PtrToStructure<VirtualMachineClassData> (handle);
-      Marshal.StructureToPtr (structure, ptr, false);
+      Marshal.StructureToPtr (Marshal.PtrToStructure<VirtualMachineClassData> (handle), ptr, false);
     }
 
     public VirtualMachineClassUnownedHandle UnownedCopy ()

@@ -12,8 +12,7 @@ namespace JavaScriptCore.Internal {
       var ptr = Marshal.AllocHGlobal (structSize * data.Length);
       var p = ptr;
       for (int i = 0; i < data.Length; i++) {
-        var v = Marshal.PtrToStructure<WeakValueClassData> (data [i].Handle.DangerousGetHandle ());
-        Marshal.StructureToPtr (v, p, false);
+        Marshal.StructureToPtr (Marshal.PtrToStructure<WeakValueClassData> (data [i].Handle.DangerousGetHandle ()), p, false);
         p += structSize;
       }
       return new WeakValueClassArrayOwnedHandle (ptr);

@@ -23,8 +23,7 @@ namespace JavaScriptCore.Internal {
 
     public void CopyTo (IntPtr ptr)
     {
-      var structure = Marshal.PtrToStructure<WeakValueClassData> (handle);
-      Marshal.StructureToPtr (structure, ptr, false);
+      Marshal.StructureToPtr (Marshal.PtrToStructure<WeakValueClassData> (handle), ptr, false);
     }
 
     public WeakValueClassUnownedHandle UnownedCopy ()

@@ -131,7 +131,7 @@ namespace Soup.Internal
 		/// </summary>
 		public static MessageBodyOwnedHandle FromUnowned (IntPtr ptr)
 		{
-			return new MessageBodyOwnedHandle(GObject.Internal.Functions.BoxedCopy((GObject.Type)MessageBody.GetGType(), (IntPtr)ptr));
+			return new MessageBodyOwnedHandle(GObject.Internal.Functions.BoxedCopy((GObject.Type)MessageBody.GetGType(), ptr));
 		}
 
 		protected override bool ReleaseHandle()

@@ -102,8 +102,7 @@ namespace Soup.Internal
 		/// <param name="ptr">A pointer to copy this element to</param>
 		public void CopyTo (IntPtr ptr)
 		{
-			var val = Marshal.PtrToStructure<MessageClassData>(this.handle);
-			Marshal.StructureToPtr (val, ptr, false);
+			Marshal.StructureToPtr (Marshal.PtrToStructure<MessageClassData>(this.handle), ptr, false);
 		}
 
 		public MessageClassUnownedHandle UnownedCopy ()
@@ -184,8 +183,7 @@ namespace Soup.Internal
 			var ptr = Marshal.AllocHGlobal (elemSize * (data.Length));
 			var elem = ptr;
 			for (int i = 0; i < data.Length; i++, elem = new IntPtr (elem.ToInt64 () + elemSize)) {
-				var val = Marshal.PtrToStructure<MessageClassData>(data[i].Handle.DangerousGetHandle());
-				Marshal.StructureToPtr (val, elem, false);
+				Marshal.StructureToPtr (Marshal.PtrToStructure<MessageClassData>(data[i].Handle.DangerousGetHandle()), elem, false);
 			}
 			return new MessageClassArrayOwnedHandle(ptr);
 		}

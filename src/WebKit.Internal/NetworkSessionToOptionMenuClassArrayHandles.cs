@@ -16,7 +16,7 @@ namespace WebKit.Internal {
 			IntPtr cur = ptr;
 			for (int i = 0; i < data.Length; i++) {
 				Marshal.StructureToPtr(Marshal.PtrToStructure<NetworkSessionClassData>(data [i].Handle.DangerousGetHandle ()), cur, false);
-				cur = (IntPtr) ((long) cur + size);
+				cur += size;
 			}
 			return new NetworkSessionClassArrayOwnedHandle (ptr);
 		}
@@ -51,7 +51,7 @@ namespace WebKit.Internal {
 			IntPtr cur = ptr;
 			for (int i = 0; i < data.Length; i++) {
 				Marshal.StructureToPtr(Marshal.PtrToStructure<NotificationClassData>(data [i].Handle.DangerousGetHandle ()), cur, false);
-				cur = (IntPtr) ((long) cur + size);
+				cur += size;
 			}
 			return new NotificationClassArrayOwnedHandle (ptr);
 		}
@@ -86,7 +86,7 @@ namespace WebKit.Internal {
 			IntPtr cur = ptr;
 			for (int i = 0; i < data.Length; i++) {
 				Marshal.StructureToPtr(Marshal.PtrToStructure<NotificationPermissionRequestClassData>(data [i].Handle.DangerousGetHandle ()), cur, false);
-				cur = (IntPtr) ((long) cur + size);
+				cur += size;
 			}
 			return new NotificationPermissionRequestClassArrayOwnedHandle (ptr);
 		}
@@ -121,7 +121,7 @@ namespace WebKit.Internal {
 			IntPtr cur = ptr;
 			for (int i = 0; i < data.Length; i++) {
 				Marshal.StructureToPtr(Marshal.PtrToStructure<OptionMenuClassData>(data [i].Handle.DangerousGetHandle ()), cur, false);
-				cur = (IntPtr) ((long) cur + size);
+				cur += size;
 			}
 			return new OptionMenuClassArrayOwnedHandle (ptr);
 		}
