@@ -16,13 +16,13 @@ namespace WebKit.Internal
 		
 		public static FaviconDatabaseClassArrayOwnedHandle Create(FaviconDatabaseClass[] data)
 		{
-			var managedSize = Marshal.SizeOf<FaviconDatabaseClassData>();
-			var ptr = Marshal.AllocHGlobal(managedSize * data.Length);
+			var structSize = Marshal.SizeOf<FaviconDatabaseClassData>();
+			var ptr = Marshal.AllocHGlobal(structSize * data.Length);
 			var currentPtr = ptr;
 			foreach(var item in data)
 			{
 				Marshal.StructureToPtr(Marshal.PtrToStructure<FaviconDatabaseClassData>(item.Handle.DangerousGetHandle()), currentPtr, false);
-				currentPtr += managedSize;
+				currentPtr += structSize;
 			}
 			return new FaviconDatabaseClassArrayOwnedHandle(ptr);
 		}

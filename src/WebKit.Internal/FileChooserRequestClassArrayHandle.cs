@@ -30,13 +30,13 @@ namespace WebKit.Internal
 		
 		public static FileChooserRequestClassArrayOwnedHandle Create(FileChooserRequestClass[] data)
 		{
-			var managedSize = Marshal.SizeOf<FileChooserRequestClassData>();
-			var ptr = Marshal.AllocHGlobal(managedSize * data.Length);
+			var structSize = Marshal.SizeOf<FileChooserRequestClassData>();
+			var ptr = Marshal.AllocHGlobal(structSize * data.Length);
 			var currentPtr = ptr;
 			foreach(var item in data)
 			{
 				Marshal.StructureToPtr(Marshal.PtrToStructure<FileChooserRequestClassData>(item.Handle.DangerousGetHandle()), currentPtr, false);
-				currentPtr += managedSize;
+				currentPtr += structSize;
 			}
 			return new FileChooserRequestClassArrayOwnedHandle(ptr);
 		}

@@ -35,13 +35,13 @@ namespace WebKit.Internal
 		
 		public static FindControllerClassArrayOwnedHandle Create(FindControllerClass[] data)
 		{
-			var managedSize = Marshal.SizeOf<FindControllerClassData>();
-			var ptr = Marshal.AllocHGlobal(managedSize * data.Length);
+			var structSize = Marshal.SizeOf<FindControllerClassData>();
+			var ptr = Marshal.AllocHGlobal(structSize * data.Length);
 			var currentPtr = ptr;
 			foreach(var item in data)
 			{
 				Marshal.StructureToPtr(Marshal.PtrToStructure<FindControllerClassData>(item.Handle.DangerousGetHandle()), currentPtr, false);
-				currentPtr += managedSize;
+				currentPtr += structSize;
 			}
 			return new FindControllerClassArrayOwnedHandle(ptr);
 		}

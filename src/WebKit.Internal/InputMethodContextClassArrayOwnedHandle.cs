@@ -12,17 +12,17 @@ public class InputMethodContextClassArrayOwnedHandle : InputMethodContextClassAr
     {
         int size = Marshal.SizeOf<InputMethodContextClassData>();
         nint memPtr = Marshal.AllocHGlobal(size * data.Length);
-        nint AllocatedHGlobalIt = memPtr;
+        nint itemPtr = memPtr;
         
-            for (var countItem = 0; countItem < data.Length; countItem++) {
+            for (var i = 0; i < data.Length; i++) {
               Marshal.StructureToPtr(
                 Marshal.PtrToStructure<InputMethodContextClassData>(
-                  data[countItem].Handle.DangerousGetHandle()
+                  data[i].Handle.DangerousGetHandle()
                 ), 
-                AllocatedHGlobalIt, 
+                itemPtr, 
                 false
               );
-              AllocatedHGlobalIt += size;
+              itemPtr += size;
             }
         
         return new InputMethodContextClassArrayOwnedHandle(memPtr);

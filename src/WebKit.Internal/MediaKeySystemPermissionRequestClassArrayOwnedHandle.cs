@@ -12,17 +12,17 @@ public class MediaKeySystemPermissionRequestClassArrayOwnedHandle : MediaKeySyst
     {
         int size = Marshal.SizeOf<MediaKeySystemPermissionRequestClassData>();
         nint memPtr = Marshal.AllocHGlobal(size * data.Length);
-        nint AllocatedHGlobalIt = memPtr;
+        nint itemPtr = memPtr;
         
-            for (var countItem = 0; countItem < data.Length; countItem++) {
+            for (var i = 0; i < data.Length; i++) {
               Marshal.StructureToPtr(
                 Marshal.PtrToStructure<MediaKeySystemPermissionRequestClassData>(
-                  data[countItem].Handle.DangerousGetHandle()
+                  data[i].Handle.DangerousGetHandle()
                 ), 
-                AllocatedHGlobalIt, 
+                itemPtr, 
                 false
               );
-              AllocatedHGlobalIt += size;
+              itemPtr += size;
             }
         
         return new MediaKeySystemPermissionRequestClassArrayOwnedHandle(memPtr);
